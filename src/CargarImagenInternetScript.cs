@@ -11,6 +11,7 @@ public class CargarImagenInternetScript : MonoBehaviour
     public static CargarImagenInternetScript cargarImagenInternet;
     public bool cargaronEnlacesDeInternet;
     public bool cancelarLoadLevel;
+    public string servidor = "https://raw.githubusercontent.com/CyreRia/PublicidadAlvaRix/master/";
 
     public AsyncOperation async;
 
@@ -32,11 +33,11 @@ public class CargarImagenInternetScript : MonoBehaviour
         StartCoroutine(CargarJuego());
 
 
-        wwwEnlaceTitulo = new WWW("https://raw.githubusercontent.com/CyreRia/PublicidadAlvaRix/master/enlaceNewAppTitulo");
+        wwwEnlaceTitulo = new WWW(servidor + "enlaceNewAppTitulo");
         yield return wwwEnlaceTitulo;
-        wwwEnlaceImagen = new WWW("https://raw.githubusercontent.com/CyreRia/PublicidadAlvaRix/master/enlaceNewAppImagen");
+        wwwEnlaceImagen = new WWW(servidor + "enlaceNewAppImagen");
         yield return wwwEnlaceTexto;
-        wwwEnlaceTexto = new WWW("https://raw.githubusercontent.com/CyreRia/PublicidadAlvaRix/master/enlaceNewApp.txt");
+        wwwEnlaceTexto = new WWW(servidor + "enlaceNewApp.txt");
         yield return wwwEnlaceImagen;
 
 
