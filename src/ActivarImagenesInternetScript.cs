@@ -17,7 +17,7 @@ public class ActivarImagenesInternetScript : MonoBehaviour
     {
         if (activarImagenInternet != null)
         {
-            Destroy(activarImagenInternet);
+            Destroy(gameObject);
         }
         else
         {

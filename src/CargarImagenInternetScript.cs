@@ -19,7 +19,7 @@ public class CargarImagenInternetScript : MonoBehaviour
     {
         if (cargarImagenInternet != null)
         {
-            Destroy(cargarImagenInternet);
+            Destroy(gameObject);
         }
         else
         {

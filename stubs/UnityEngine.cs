@@ -1,7 +1,6 @@
 // Stands in for the Unity engine: the members the scripts call, and a plain frame loop.
 using System.Collections;
 using System.Reflection;
-using System.Text;
 using StbImageSharp;
 
 public static class Motor
@@ -53,7 +52,7 @@ public class MonoBehaviour
         Llamar(metodo);
     }
 
-    public static void Destroy(MonoBehaviour componente) => componente.gameObject.componentes.Remove(componente);
+    public static void Destroy(GameObject objeto) => Motor.objetos.Remove(objeto);
     public static void DontDestroyOnLoad(MonoBehaviour componente) => componente.gameObject.conservar = true;
 }
 
@@ -104,7 +103,7 @@ public class WWW
     public bool isDone => descarga.IsCompleted;
     byte[] bytes => descarga.IsCompletedSuccessfully ? descarga.Result : [];
     public int bytesDownloaded => bytes.Length;
-    public string text => Encoding.UTF8.GetString(bytes);
+    public string text => System.Text.Encoding.UTF8.GetString(bytes);
     public Texture2D texture => new(ImageResult.FromMemory(bytes));
 }
 

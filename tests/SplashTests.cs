@@ -34,6 +34,7 @@ public class SplashTests
         var skip = GameObject.Find("ButSkip");
         Assert.True(skip.GetComponent<Image>().enabled);
         GameObject.Find("Anuncio").GetComponent<botonScript>().AbrirEnlace();
+        new GameObject("CargarImagen").AddComponent<CargarImagenInternetScript>();
         skip.GetComponent<botonScript>().PasarEscena();
         Motor.Fotograma();
         Input.tecla = KeyCode.R;
