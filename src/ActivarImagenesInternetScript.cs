@@ -40,8 +40,7 @@ public class ActivarImagenesInternetScript : MonoBehaviour
             imagen.sprite = Sprite.Create(wwwImagen.texture, new Rect(0.0f, 0.0f, wwwImagen.texture.width, wwwImagen.texture.height), new Vector2(0.5f, 0.5f));
             boton.enlace = textoEnlace;
             cargaronEnlacesDeInternet = true;
-            Image imagenSkip = GameObject.Find("ButSkip").GetComponent<Image>();
-            imagenSkip.enabled = true;
+            GameObject.Find("ButSkip").GetComponent<Image>().enabled = true;
             GameObject.Find("CargarImagen").GetComponent<CargarImagenInternetScript>().cancelarLoadLevel = true;
         }
     }
